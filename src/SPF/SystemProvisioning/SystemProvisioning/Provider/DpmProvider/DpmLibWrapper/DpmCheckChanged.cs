@@ -1,0 +1,6 @@
+namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
+{
+    public class DpmCheckChanged
+    {
+    }
+}
