@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Net.Http;
 using System.Runtime.InteropServices;
 
 namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
@@ -15,6 +17,10 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
             this.ChgInfoList = ChgInfoList;
         }
     }
+    /// <summary>
+    /// 変更通知イベントハンドラ
+    /// </summary>
+    public delegate void DpmNoticeEventHandler(object sender, DpmNoticeEventArgs e);
     public class WinlinuxDpmNoticeEvent
     {
         /// <summary>
@@ -79,6 +85,10 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
             this.PhaseCnt = PhaseCnt;
         }
     }
+    /// <summary>
+    /// コールバックイベントハンドラ
+    /// </summary>
+    public delegate void DpmScenarioCallbackHandler(object sender, DpmScenarioCallbakEventArgs e);
     public class WinlinuxDpmScenarioCallbackEvent
     {
         /// <summary>
@@ -135,6 +145,19 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
             }
         }
 
+    }
+    /// <summary>
+    /// 対象機器への操作種別
+    /// </summary>
+    enum OperationType
+    {
+        PowOn,
+        Shutdown,
+        Reboot,
+        AssignScenario,
+        ReleaseScenario,
+        InterruptScenario,
+        ResetErrStatus
     }
     /// <summary>
     /// Winlinux専用 DPM API管理クラス
@@ -224,6 +247,58 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         #region "private functions"
 
         /// <summary>
+        /// 対象機器ごとに操作要求をDPMへ送信する
+        /// </summary>
+        /// <param name="MgnIP">DPM管理IP（"ホスト:ポート"も可）</param>
+        /// <param name="Passwd">パスワード</param>
+        /// <param name="TgtList">対象機器情報（結果を格納する）</param>
+        /// <param name="port">ポート（0=既定）</param>
+        /// <param name="type">操作種別</param>
+        /// <returns>true=全機器成功 false=失敗あり</returns>
+        internal bool TargetOperation(string MgnIP, string Passwd, DpmTgtSnr[] TgtList, int port, OperationType type)
+        {
+            Uri url = CreateDpmUrl("http", MgnIP, port);
+            bool result = true;
+            foreach (DpmTgtSnr tgt in TgtList)
+            {
+                FormUrlEncodedContent form = new FormUrlEncodedContent(new Dictionary<string, string>
+                {
+                    { "Operation", type.ToString() },
+                    { "Passwd", Passwd },
+                    { "TgtKey", tgt.TgtKey },
+                    { "MacAddress", tgt.MacAddress },
+                    { "SnrName", tgt.SnrName }
+                });
+                try
+                {
+                    using (HttpResponseMessage response = httpClient.PostAsync(url, form).GetAwaiter().GetResult())
+                    {
+                        if (response.IsSuccessStatusCode)
+                        {
+                            // 応答の1行目がエラーコード、残りがメッセージ
+                            string[] lines = response.Content.ReadAsStringAsync().GetAwaiter().GetResult().Split(new char[] { '\n' }, 2);
+                            tgt.ErrCode = UInt32.Parse(lines[0].Trim());
+                            tgt.ErrMsg = lines.Length > 1 ? lines[1].Trim() : "";
+                        }
+                        else
+                        {
+                            tgt.ErrCode = DpmErrCode.HTTP_STATUS;
+                            tgt.ErrMsg = string.Format("HTTP status {0} from {1}", (int)response.StatusCode, url);
+                        }
+                    }
+                }
+                catch (HttpRequestException ex)
+                {
+                    tgt.ErrCode = DpmErrCode.WEB_CONNECT;
+                    tgt.ErrMsg = string.Format("Cannot connect to {0}: {1}", url, ex.Message);
+                }
+                tgt.Result = tgt.ErrCode == DpmErrCode.NORMAL;
+                result &= tgt.Result;
+            }
+            return result;
+        }
+
+        /// <summary>
         /// DPM用URLを作る
         /// </summary>
         /// <param name="scheme">スキーム</param>
@@ -241,6 +316,8 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         #endregion
 
         #region "private member"
+        private static HttpClient httpClient = new HttpClient();	// DPM通信用HTTPクライアント
+
         private static bool loadflag = false;	// LoadDpmWebApiライブラリロード済みフラグ
 
         private static bool setwatchflag = false;	// SetWatchTableライブラリロード済みフラグ
@@ -302,6 +379,18 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         {
             return TargetOperation(MgnIP, Passwd, TgtList, 0, OperationType.InterruptScenario);
         }
+        #endregion
+
+        #region "private functions"
+
+        /// <summary>
+        /// 対象機器ごとに操作要求をDPMへ送信する（Winlinuxと同じ手順）
+        /// </summary>
+        private bool TargetOperation(string MgnIP, string Passwd, DpmTgtSnr[] TgtList, int port, OperationType type)
+        {
+            return new WinlinuxDpmApi().TargetOperation(MgnIP, Passwd, TgtList, port, type);
+        }
+
         #endregion
 
         #region "private member"
