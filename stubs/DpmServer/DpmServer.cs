@@ -1,4 +1,4 @@
-// DPM管理サーバのスタンドイン（本物のDPMではない）: DpmLibWrapperの操作要求に答え、機器の電源状態だけを覚える。
+// Stand-in for the DPM management server (not the real DPM): DPM管理サーバのスタンドイン。DpmLibWrapperの操作要求に答え、機器の電源状態だけを覚える。
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
