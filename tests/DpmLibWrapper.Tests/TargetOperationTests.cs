@@ -46,6 +46,9 @@ namespace DpmLibWrapper.Tests
             }
         }
 
+        /// <summary>
+        /// TgtKeyだけを持つ対象機器情報
+        /// </summary>
         private static DpmTgtSnr[] Targets(params string[] Keys)
         {
             return Array.ConvertAll(Keys, key => new DpmTgtSnr { TgtKey = key });
