@@ -1,6 +1,8 @@
 using System;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
+using System.Reflection;
 using Caltetix.SystemProvisioning.Provider.DpmProvider;
 using Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper;
 using DpmStub;
@@ -137,6 +139,24 @@ namespace DpmLibWrapper.Tests
             Assert.False(new WinlinuxDpmApi().PowOn("127.0.0.1:" + FreePort(), "secret", nobody));
             Assert.Equal((false, (uint)DpmErrCode.WEB_CONNECT), (nobody[0].Result, nobody[0].ErrCode));
             Assert.False(string.IsNullOrEmpty(nobody[0].ErrMsg));
+
+            // 応答しないサーバ：タイムアウトしても残りの対象機器まで処理する（待ち時間を短くするためHTTPクライアントを差し替える）
+            FieldInfo clientField = typeof(WinlinuxDpmApi).GetField("httpClient", BindingFlags.NonPublic | BindingFlags.Static);
+            object client = clientField.GetValue(null);
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            clientField.SetValue(null, new HttpClient { Timeout = TimeSpan.FromSeconds(1) });
+            try
+            {
+                DpmTgtSnr[] slow = Targets(Uuid1, Mac2);
+                Assert.False(new WinlinuxDpmApi().PowOn("127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port, "secret", slow));
+                Assert.All(slow, tgt => Assert.Equal((false, (uint)DpmErrCode.API_TIMEOUT), (tgt.Result, tgt.ErrCode)));
+            }
+            finally
+            {
+                clientField.SetValue(null, client);
+                silent.Stop();
+            }
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
 
 namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
 {
@@ -291,6 +292,11 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
                 {
                     tgt.ErrCode = DpmErrCode.WEB_CONNECT;
                     tgt.ErrMsg = string.Format("Cannot connect to {0}: {1}", url, ex.Message);
+                }
+                catch (TaskCanceledException ex)
+                {
+                    tgt.ErrCode = DpmErrCode.API_TIMEOUT;
+                    tgt.ErrMsg = string.Format("No answer from {0}: {1}", url, ex.Message);
                 }
                 tgt.Result = tgt.ErrCode == DpmErrCode.NORMAL;
                 result &= tgt.Result;
