@@ -174,7 +174,7 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         /// <param name="TgtList">対象機器情報</param>
         /// <returns>true=成功 false=失敗</returns>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool PowOn(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
+        public bool PowOn(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
         {
             return TargetOperation(MgnIP, Passwd, TgtList, 0, OperationType.PowOn);
         }
@@ -185,7 +185,7 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         /// <param name="Passwd">パスワード</param>
         /// <param name="TgtList">対象機器情報</param>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool Shutdown(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
+        public bool Shutdown(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
         {
             return TargetOperation(MgnIP, Passwd, TgtList, 0, OperationType.Shutdown);
         }
@@ -196,7 +196,7 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         /// <param name="Passwd">パスワード</param>
         /// <param name="TgtList">対象機器情報</param>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool Reboot(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
+        public bool Reboot(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
         {
             return TargetOperation(MgnIP, Passwd, TgtList, 0, OperationType.Reboot);
         }
@@ -207,7 +207,7 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         /// <param name="Passwd">パスワード</param>
         /// <param name="TgtList">対象機器情報</param>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool AssignScenario(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
+        public bool AssignScenario(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
         {
             return TargetOperation(MgnIP, Passwd, TgtList, 0, OperationType.AssignScenario);
         }
@@ -218,7 +218,7 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         /// <param name="Passwd">パスワード</param>
         /// <param name="TgtList">対象機器情報</param>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool ReleaseScenario(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
+        public bool ReleaseScenario(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
         {
             return TargetOperation(MgnIP, Passwd, TgtList, 0, OperationType.ReleaseScenario);
         }
@@ -229,7 +229,7 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         /// <param name="Passwd">パスワード</param>
         /// <param name="TgtList">対象機器情報</param>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool InterruptScenario(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
+        public bool InterruptScenario(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
         {
             return TargetOperation(MgnIP, Passwd, TgtList, 0, OperationType.InterruptScenario);
         }
@@ -239,7 +239,7 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         /// <param name="MgnIP">DPM管理IP</param>
         /// <param name="TgtList">対象機器情報</param>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool ResetErrStatus(string MgnIP, DpmTgtSnr[] TgtList)
+        public bool ResetErrStatus(string MgnIP, DpmTgtSnr[] TgtList)
         {
             return TargetOperation(MgnIP, "", TgtList, 0, OperationType.ResetErrStatus);
         }
@@ -348,7 +348,7 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         /// <param name="TgtList">対象機器情報</param>
         /// <returns>true=成功 false=失敗</returns>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool PowOn(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
+        public bool PowOn(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
         {
             return TargetOperation(MgnIP, Passwd, TgtList, 0, OperationType.PowOn);
         }
@@ -359,7 +359,7 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         /// <param name="Passwd">パスワード</param>
         /// <param name="TgtList">対象機器情報</param>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool Shutdown(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
+        public bool Shutdown(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
         {
             return TargetOperation(MgnIP, Passwd, TgtList, 0, OperationType.Shutdown);
         }
@@ -370,7 +370,7 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         /// <param name="Passwd">パスワード</param>
         /// <param name="TgtList">対象機器情報</param>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool Reboot(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
+        public bool Reboot(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
         {
             return TargetOperation(MgnIP, Passwd, TgtList, 0, OperationType.Reboot);
         }
@@ -381,7 +381,7 @@ namespace Caltetix.SystemProvisioning.Provider.DpmProvider.DpmLibWrapper
         /// <param name="Passwd">パスワード</param>
         /// <param name="TgtList">対象機器情報</param>
         [return: MarshalAs(UnmanagedType.U1)]
-        public unsafe bool InterruptScenario(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
+        public bool InterruptScenario(string MgnIP, string Passwd, DpmTgtSnr[] TgtList)
         {
             return TargetOperation(MgnIP, Passwd, TgtList, 0, OperationType.InterruptScenario);
         }
